@@ -38,6 +38,14 @@ public class GameControl : MonoBehaviour
 		AdsManager.instance.HideBanner ();
 	}
 
+	// In tilt mode the device tilt steers.
+	void Update ()
+	{
+		if (Constants.tiltcontrol) {
+			vehiclecontrols.steerInput = Input.acceleration.x;
+		}
+	}
+
 	/// <summary>
 	/// Must run before any pedal or steer button is used, since every input handler writes through
 	/// vehiclecontrols.

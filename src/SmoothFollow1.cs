@@ -20,6 +20,12 @@ public class SmoothFollow1 : MonoBehaviour
 	{
 	}
 
+	public void SetDefaultCam (GameObject obj)
+	{
+		vehicle = obj;
+		target = obj.transform;
+	}
+
 	public void CamBtn ()
 	{
 		cameraSwitch = true;

@@ -11,7 +11,7 @@ public class VehicleManager : MonoBehaviour
 
 	public GameObject levelmanager;
 
-	public CameraController campos;
+	public SmoothFollow1 campos;
 
 	GameObject selectedVehicle;
 

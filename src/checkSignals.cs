@@ -29,6 +29,7 @@ public class checkSignals : MonoBehaviour
 		yield return new WaitForSeconds (0.5f);
 		if (!obj.transform.GetChild (0).gameObject.activeSelf) {
 			StopAtSignal = false;
+			GetComponent<NavMeshAgent> ().speed = speed;
 			StopAllCoroutines ();
 		} else {
 			StartCoroutine (CheckSignalPosition (obj));
@@ -39,6 +40,7 @@ public class checkSignals : MonoBehaviour
 	{
 		if (obj.transform.GetChild (0).gameObject.activeSelf) {
 			StopAtSignal = true;
+			GetComponent<NavMeshAgent> ().speed = 0;
 			StartCoroutine (CheckSignalPosition (obj));
 		} else {
 		}

@@ -31,7 +31,7 @@ public class checkparking : MonoBehaviour
     private GameObject passenger;
     public static int passengerloadcount;
     private bool done;
-    public CameraController campos;
+    public SmoothFollow1 campos;
     private bool passengerloaded;
     private bool done1;
     public GameControl controllers;
@@ -108,6 +108,8 @@ public class checkparking : MonoBehaviour
             parkingbar.GetComponent<Image>().fillAmount = 0;
 
             StartCoroutine(gamecolpete());
+            parksucces = true;
+            StartCoroutine(characterDelay());
 
         }
 
