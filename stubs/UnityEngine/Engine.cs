@@ -114,7 +114,7 @@ namespace UnityEngine
 			try {
 				m?.Invoke (b, args);
 			} catch (TargetInvocationException e) {
-				Debug.Log ("Exception in " + b.GetType ().Name + "." + name + ": " + e.InnerException);
+				Debug.Log ("Exception in " + b.GetType ().Name + "." + name + ": " + e.InnerException.GetType ().Name + ": " + e.InnerException.Message);
 			}
 		}
 
