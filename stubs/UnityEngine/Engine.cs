@@ -137,8 +137,6 @@ namespace UnityEngine
 		internal static double now;
 
 		public static float deltaTime { get { return timeScale / 60f; } }
-
-		public static float time { get { return (float)now; } }
 	}
 
 	public static class Application

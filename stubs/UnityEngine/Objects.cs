@@ -116,11 +116,6 @@ namespace UnityEngine
 		{
 			return gameObject.GetComponent<T> ();
 		}
-
-		public bool CompareTag (string value)
-		{
-			return gameObject.CompareTag (value);
-		}
 	}
 
 	public class Transform : Component
