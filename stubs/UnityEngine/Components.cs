@@ -39,11 +39,6 @@ namespace UnityEngine
 	{
 		internal static readonly HashSet<(Collider, Collider)> contacts = new HashSet<(Collider, Collider)> ();
 
-		static List<Collider> Colliders ()
-		{
-			return Engine.objects.Where (o => o.activeInHierarchy).SelectMany (o => o.components.OfType<Collider> ()).ToList ();
-		}
-
 		static bool Moving (GameObject o)
 		{
 			Rigidbody body = o.GetComponent<Rigidbody> ();
@@ -62,7 +57,7 @@ namespace UnityEngine
 			foreach (GameObject o in Engine.objects.Where (o => o.activeInHierarchy && Moving (o)).ToList ()) {
 				o.transform.position = o.transform.position + o.GetComponent<Rigidbody> ().velocity * Time.deltaTime;
 			}
-			List<Collider> all = Colliders ();
+			List<Collider> all = Engine.Active<Collider> ();
 			HashSet<(Collider, Collider)> now = new HashSet<(Collider, Collider)> ();
 			for (int i = 0; i < all.Count; i++) {
 				for (int j = i + 1; j < all.Count; j++) {
@@ -110,7 +105,7 @@ namespace UnityEngine
 			float[] o = { origin.x, origin.y, origin.z };
 			float m = direction.magnitude;
 			float[] d = { direction.x / m, direction.y / m, direction.z / m };
-			foreach (Collider c in Colliders ()) {
+			foreach (Collider c in Engine.Active<Collider> ()) {
 				Vector3 p = c.transform.position;
 				float[] centre = { p.x, p.y, p.z };
 				float[] half = { c.size.x / 2, c.size.y / 2, c.size.z / 2 };

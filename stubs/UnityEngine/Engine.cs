@@ -43,13 +43,13 @@ namespace UnityEngine
 			bool again = true;
 			while (again) {
 				again = false;
-				foreach (MonoBehaviour b in Behaviours ()) {
+				foreach (MonoBehaviour b in Active<MonoBehaviour> ()) {
 					if (!b.awoken) {
 						b.awoken = again = true;
 						Send (b, "Awake");
 					}
 				}
-				foreach (MonoBehaviour b in Behaviours ()) {
+				foreach (MonoBehaviour b in Active<MonoBehaviour> ()) {
 					if (!b.started && b.enabled) {
 						b.started = again = true;
 						Send (b, "Start");
@@ -73,12 +73,12 @@ namespace UnityEngine
 			if (Time.deltaTime > 0) {
 				Physics.Step ();
 			}
-			foreach (MonoBehaviour b in Behaviours ()) {
+			foreach (MonoBehaviour b in Active<MonoBehaviour> ()) {
 				if (b.started && b.enabled && b.gameObject.activeInHierarchy) {
 					Send (b, "Update");
 				}
 			}
-			foreach (MonoBehaviour b in Behaviours ()) {
+			foreach (MonoBehaviour b in Active<MonoBehaviour> ()) {
 				foreach (Coroutine c in b.coroutines.ToArray ()) {
 					if (c.due) {
 						c.Step ();
@@ -96,10 +96,10 @@ namespace UnityEngine
 			}
 		}
 
-		// The behaviours of the scene's objects that are active in the hierarchy, in creation order.
-		static List<MonoBehaviour> Behaviours ()
+		// The components of type T on the scene's objects that are active in the hierarchy, in creation order.
+		internal static List<T> Active<T> ()
 		{
-			return objects.Where (o => o.activeInHierarchy).SelectMany (o => o.components.OfType<MonoBehaviour> ()).ToList ();
+			return objects.Where (o => o.activeInHierarchy).SelectMany (o => o.components.OfType<T> ()).ToList ();
 		}
 
 		// Calls a message method by name, private ones included; an exception is logged, as the engine does.
