@@ -13,7 +13,7 @@ public class GameCompleteScript : MonoBehaviour
 
 	int levelno;
 
-	// Read once, since checkparking calls LevelComplete many times for one parking.
+	// Read once, so a second LevelComplete does not advance the level twice.
 	void Start ()
 	{
 		levelno = PlayerPrefs.GetInt ("levelno");

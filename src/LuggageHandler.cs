@@ -20,9 +20,9 @@ public class LuggageHandler : MonoBehaviour {
 		if (other.gameObject.CompareTag ("Player")) {
 			Debug.Log ("Player car tag");
 		}
-		else if (other.gameObject.CompareTag ("track") || other.gameObject.CompareTag ("Finish")) {
-			// Untagging removes it from later luggage lookups; unparenting lets it fall away from
-			// the vehicle.
+		else if (!gameObject.CompareTag ("Untagged") && (other.gameObject.CompareTag ("track") || other.gameObject.CompareTag ("Finish"))) {
+			// Untagging removes it from later luggage lookups and marks it dropped, so later contacts
+			// do not schedule the fail again; unparenting lets it fall away from the vehicle.
 			gameObject.transform.parent = null;
 			gameObject.tag = "Untagged";
 			Invoke ("gameOver", 1.5f);

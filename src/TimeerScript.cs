@@ -29,9 +29,9 @@ public class TimeerScript : MonoBehaviour
 	{
 		if (Constants.starttime) {
 			sec = sec - Time.deltaTime;
-			// Fail fires while the displayed time is 00:00 and keeps firing every frame, since
-			// nothing stops the timer.
+			// Fail fires once the displayed time is 00:00, and the timer stops there.
 			if (min == 0 && (int)sec == 0) {
+				Constants.starttime = false;
 				controls.SetActive (false);
 				StartCoroutine (gamecond.gameFail ());
 			}

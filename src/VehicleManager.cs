@@ -54,8 +54,8 @@ public class VehicleManager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Cycles through the children and wraps to 0. The vehicle shown before is not deactivated or
-	/// untagged, so several can be active with the "Player" tag at once.
+	/// Cycles through the children and wraps to 0. The vehicle shown before is hidden and untagged,
+	/// so only one is active with the "Player" tag.
 	/// </summary>
 	public void NextVehicle ()
 	{
@@ -65,6 +65,8 @@ public class VehicleManager : MonoBehaviour
 		} else {
 			vehiclenum = 0;
 		}
+		selectedVehicle.SetActive (false);
+		selectedVehicle.tag = "Untagged";
 		selectedVehicle = transform.GetChild (vehiclenum).gameObject;
 		selectedVehicle.SetActive (true);
 		selectedVehicle.tag = "Player";

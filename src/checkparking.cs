@@ -128,7 +128,6 @@ public class checkparking : MonoBehaviour
         {
             parkingobj.transform.GetChild(0).gameObject.SetActive(false);
             parkingobj.transform.GetChild(1).gameObject.SetActive(false);
-            StartCoroutine(gamecolpete());
             controls.SetActive(false);
             gameObject.GetComponent<RigidbodyPause>().pause = true;
             controllers.BreakButtonPressed();

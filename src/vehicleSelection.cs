@@ -88,6 +88,7 @@ public class vehicleSelection : MonoBehaviour
         // A pressed button shrinks to 0.8; ButtonReleased restores it to 1.
         obj.transform.localScale = new Vector3(0.8f, 0.8f, 0.8f);
 
+        lockedDialoge.GetComponent<Image>().enabled = true;
         lockedDialoge.transform.GetChild(0).gameObject.SetActive(true);
     }
 

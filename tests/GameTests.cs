@@ -48,6 +48,8 @@ public class GameTests : GameTest
 		Assert.Contains (bus.transform.position.z, new[] { 0f, -20f });
 		Assert.Same (bus.transform, camera.target);
 		Get<VehicleManager> ("VehicleManager").NextVehicle ();
+		Assert.False (bus.activeSelf);
+		Assert.Equal ("Untagged", bus.tag);
 		Assert.Equal ("Player", Obj ("Bus2").tag);
 		Assert.Same (Obj ("Bus2").transform, camera.target);
 		Control ().RaceButtonPressed ();
@@ -203,6 +205,9 @@ public class GameTests : GameTest
 		Assert.False (Obj ("LevelFail").activeSelf);
 		Engine.Run (1.1f);
 		Assert.True (Obj ("LevelFail").activeSelf);
+		Obj ("LevelFail").SetActive (false);
+		Engine.Run (2);
+		Assert.False (Obj ("LevelFail").activeSelf);
 	}
 
 	[Fact]
@@ -235,6 +240,9 @@ public class GameTests : GameTest
 		Assert.Equal (2, checkparking.passengerloadcount);
 		Assert.Equal ("200", Get<Text> ("Cash").text);
 		Assert.True (Obj ("LevelComplete").activeSelf);
+		Obj ("LevelComplete").SetActive (false);
+		Engine.Run (2);
+		Assert.False (Obj ("LevelComplete").activeSelf);
 		Assert.Equal (2, PlayerPrefs.GetInt ("unlocklevelno"));
 		Control ().NextLevelButtonClicked (Obj ("PauseButton"));
 		Engine.Frame ();
