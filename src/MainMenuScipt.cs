@@ -24,7 +24,7 @@ public class MainMenuScipt : MonoBehaviour
 			is_splash_screen = false;
 			// Hides the splash after 4 s; Invoke uses scaled time, so this needs timeScale above
 			// 0.
-			Invoke ("showSplashScreen", 4f);
+			Invoke ("hideSplashScreen", 4f);
 		}
 	}
 
@@ -38,7 +38,7 @@ public class MainMenuScipt : MonoBehaviour
 	{
 	}
 
-	void showSplashScreen ()
+	void hideSplashScreen ()
 	{
 		splash_screen.SetActive (false);
 	}

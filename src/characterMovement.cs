@@ -7,7 +7,7 @@ using UnityEngine.UI;
 /// </summary>
 public class characterMovement : MonoBehaviour
 {
-    GameObject temp;
+    GameObject door;
     bool done;
     public GameObject dollar;
     public Text cashtext;
@@ -22,9 +22,9 @@ public class characterMovement : MonoBehaviour
     void Update()
     {
         // Looked up every frame, and only the first object with this tag is found.
-        temp = GameObject.FindGameObjectWithTag("door");
+        door = GameObject.FindGameObjectWithTag("door");
         gameObject.GetComponent<Animation>().Play("Move_Walk225");
-        transform.position = Vector3.MoveTowards(transform.position, temp.transform.position, 0.06f);
+        transform.position = Vector3.MoveTowards(transform.position, door.transform.position, 0.06f);
         if (Physics.Raycast(this.transform.position, transform.forward, out hit, 1f))
         {
             if (hit.transform.tag == "Player")
