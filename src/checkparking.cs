@@ -107,7 +107,7 @@ public class checkparking : MonoBehaviour
             park4 = false;
             parkingbar.GetComponent<Image>().fillAmount = 0;
 
-            StartCoroutine(gamecolpete());
+            StartCoroutine(gamecomplete());
             parksucces = true;
             StartCoroutine(characterDelay());
 
@@ -162,7 +162,7 @@ public class checkparking : MonoBehaviour
         }
         else
         {
-            StartCoroutine(parkaccessfalse());
+            StartCoroutine(parksuccessfalse());
             StopCoroutine("characterDelay");
             count = 0;
         }
@@ -174,7 +174,7 @@ public class checkparking : MonoBehaviour
     /// <summary>
     /// Clearing parksucces after 2 s releases the hold applied in Update.
     /// </summary>
-    private IEnumerator parkaccessfalse()
+    private IEnumerator parksuccessfalse()
     {
 
         yield return new WaitForSeconds(2);
@@ -184,7 +184,7 @@ public class checkparking : MonoBehaviour
     /// <summary>
     /// The 1.5 s wait lets the full bar show before LevelComplete.
     /// </summary>
-    private IEnumerator gamecolpete()
+    private IEnumerator gamecomplete()
     {
         yield return new WaitForSeconds(1.5f);
         gamecond.LevelComplete();
